@@ -7,7 +7,6 @@ using DORDEBEX_Entity.DomainModels;
 using System.Collections.Generic;
 using Newtonsoft.Json.Linq;
 using System.Threading.Tasks;
-using DORDEBEX_Core.MultiDbAccess;
 using DORDEBEX_Core.EFDbContext;
 
 namespace RaldaDex.IServices

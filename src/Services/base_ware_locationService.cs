@@ -4,15 +4,12 @@ using DORDEBEX_Entity.DomainModels;
 using DORDEBEX_Core.BaseProvider;
 using DORDEBEX_Core.Extensions.AutofacManager;
 using DORDEBEX_Core.Utilities;
-using DORDEBEX_Entity.Enums;
 using System;
 using Microsoft.AspNetCore.Http;
 using System.Linq.Expressions;
 using DORDEBEX_Core.Enums;
-using DORDEBEX_Core.CacheManager;
 using Microsoft.Extensions.DependencyInjection;
 using DORDEBEX_Common;
-using DORDEBEX_Common.BusinessEnum;
 using DORDEBEX_Common.Tools;
 
 namespace RaldaDex.Services

@@ -7,7 +7,6 @@ using DORDEBEX_Core.Utilities;
 using Microsoft.AspNetCore.Http;
 using System.Linq.Expressions;
 using DORDEBEX_Core.Enums;
-using DORDEBEX_Core.CacheManager;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace RaldaDex.Services

@@ -1,0 +1,12 @@
+using DORDEBEX_Core.BaseProvider;
+using DORDEBEX_Core.Extensions.AutofacManager;
+using DORDEBEX_Entity.DomainModels;
+namespace RaldaDex.IRepositories
+{
+    /// <summary>
+    /// dt_plcinfodetail表的数据模型操作接口
+    /// </summary>
+    public interface Idt_plcinfodetailRepository : IDependency, IRepository<dt_plcinfodetail>
+    {
+    }
+}
