@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -71,24 +72,31 @@ namespace RaldaDex.Tests
         private static dt_agvtask AgvTask(string from, string to, string barcode = null) =>
             Add(new dt_agvtask { agv_fromaddress = from, agv_toaddress = to, agv_tasknum = Unique("T"), agv_materbarcode = barcode ?? Unique("BC") });
 
-        [Fact]
-        public async Task AGV_tasks_are_archived_and_deleted_and_HCJ_to_JJK_tasks_release_their_MES_booking_first()
+        /// <summary>Deletes the tasks through the route while a test's own MES answers Reschedule with mesCode.</summary>
+        private async Task<(JToken Result, List<string> MesBodies)> DelTasks(dt_agvtask[] tasks, int mesCode)
         {
-            var tasks = new[] { AgvTask("A1", "B1"), AgvTask("HCJ1", "JJK-ZJ1"), AgvTask("HCJ2", "JJK2") };
-            using var mes = new FakeMes("{\"Code\":0,\"Message\":\"ok\"}");
+            using var mes = new FakeMes($"{{\"Code\":{mesCode},\"Message\":\"mes\"}}");
             string url = MESAPIInvoke.RescheduleIPAddresss;
             MESAPIInvoke.RescheduleIPAddresss = mes.Url;
             try
             {
-                JToken result = await _app.Post("/api/dt_agvtask/Del", tasks.Select(t => t.agv_id));
-                Assert.True((bool)result["Status"]);
+                return (await _app.Post("/api/dt_agvtask/Del", tasks.Select(t => t.agv_id)), mes.Bodies);
             }
             finally
             {
                 MESAPIInvoke.RescheduleIPAddresss = url;
             }
+        }
 
-            Assert.Equal(new[] { 1, 2 }, mes.Bodies.Select(b => (int)JObject.Parse(b)["InType"]));
+        [Fact]
+        public async Task AGV_tasks_are_archived_and_deleted_and_HCJ_to_JJK_tasks_release_their_MES_booking_first()
+        {
+            var tasks = new[] { AgvTask("A1", "B1"), AgvTask("HCJ1", "JJK-ZJ1"), AgvTask("HCJ2", "JJK2") };
+
+            var (result, mesBodies) = await DelTasks(tasks, 0);
+
+            Assert.True((bool)result["Status"]);
+            Assert.Equal(new[] { 1, 2 }, mesBodies.Select(b => (int)JObject.Parse(b)["InType"]));
             foreach (var task in tasks)
             {
                 Assert.Null(Row<dt_agvtask>(q => q.FirstOrDefault(x => x.agv_id == task.agv_id)));
@@ -102,18 +110,8 @@ namespace RaldaDex.Tests
         public async Task When_the_MES_refuses_the_release_no_task_is_deleted_or_archived()
         {
             var tasks = new[] { AgvTask("A1", "B1"), AgvTask("HCJ1", "JJK1") };
-            using var mes = new FakeMes("{\"Code\":1,\"Message\":\"refused\"}");
-            string url = MESAPIInvoke.RescheduleIPAddresss;
-            MESAPIInvoke.RescheduleIPAddresss = mes.Url;
-            try
-            {
-                JToken result = await _app.Post("/api/dt_agvtask/Del", tasks.Select(t => t.agv_id));
-                Assert.False((bool)result["Status"]);
-            }
-            finally
-            {
-                MESAPIInvoke.RescheduleIPAddresss = url;
-            }
+
+            Assert.False((bool)(await DelTasks(tasks, 1)).Result["Status"]);
 
             foreach (var task in tasks)
             {

@@ -19,7 +19,7 @@ namespace DORDEBEX_Common.Tools
         }
 
         /// <summary>
-        /// 以method发送data到url,返回应答对象;失败返回null
+        /// 以method发送data到url,返回应答对象;失败返回null。调用方token传空,不发送
         /// </summary>
         public static JObject SendInfoToWebAPI(string url, string token, string method, JToken data)
         {
