@@ -46,13 +46,13 @@ namespace RaldaDex.Services
         public Task<object> GetSearchDictionary(string dicNo, string value)
         {
             var entries = GetEntries(dicNo) ?? new List<Sys_DictionaryList>();
-            return Task.FromResult<object>(entries.Where(x => x.DicName != null && x.DicName.Contains(value)).Select(x => new { key = x.DicValue, value = x.DicName }).ToList());
+            return Task.FromResult<object>(entries.Where(x => x.DicName != null && x.DicName.Contains(value)).Select(KeyValue).ToList());
         }
 
         public Task<object> GetRemoteDefaultKeyValue(string dicNo, string key)
         {
             var entries = GetEntries(dicNo) ?? new List<Sys_DictionaryList>();
-            return Task.FromResult<object>(entries.Where(x => x.DicValue == key).Select(x => new { key = x.DicValue, value = x.DicName }).FirstOrDefault());
+            return Task.FromResult<object>(entries.Where(x => x.DicValue == key).Select(KeyValue).FirstOrDefault());
         }
 
         /// <summary>
@@ -69,9 +69,14 @@ namespace RaldaDex.Services
                 x => new Dictionary<object, QueryOrderBy>() { { x.OrderNo, QueryOrderBy.Desc }, { x.DicList_ID, QueryOrderBy.Asc } }).ToList();
         }
 
+        private static object KeyValue(Sys_DictionaryList entry)
+        {
+            return new { key = entry.DicValue, value = entry.DicName };
+        }
+
         private static object KeyValues(string dicNo, IEnumerable<Sys_DictionaryList> entries)
         {
-            return entries == null ? null : new { dicNo, data = entries.Select(x => new { key = x.DicValue, value = x.DicName }).ToList() };
+            return entries == null ? null : new { dicNo, data = entries.Select(KeyValue).ToList() };
         }
     }
 }

@@ -1,6 +1,3 @@
-using System;
-using System.Net.Http;
-using System.Text;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -23,17 +20,12 @@ namespace DORDEBEX_Common.Tools
         /// </summary>
         public static JObject SendInfoToWebAPI(string url, string token, string method, JToken data)
         {
+            string answer = HttpHelper.Send(method, url, data.ToString(Formatting.None));
             try
             {
-                var request = new HttpRequestMessage(new HttpMethod(method.ToUpperInvariant()), url)
-                {
-                    Content = new StringContent(data.ToString(Formatting.None), Encoding.UTF8, "application/json")
-                };
-                var response = HttpHelper.Client.SendAsync(request).GetAwaiter().GetResult();
-                response.EnsureSuccessStatusCode();
-                return JObject.Parse(response.Content.ReadAsStringAsync().GetAwaiter().GetResult());
+                return answer == null ? null : JObject.Parse(answer);
             }
-            catch (Exception)
+            catch (JsonException)
             {
                 return null;
             }

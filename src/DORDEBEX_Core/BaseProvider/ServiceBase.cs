@@ -84,10 +84,7 @@ namespace DORDEBEX_Core.BaseProvider
             return WebResponseContent.Instance.OK("删除成功");
         }
 
-        private static PropertyInfo KeyProperty
-        {
-            get { return typeof(T).GetProperties().First(p => p.IsDefined(typeof(KeyAttribute), false)); }
-        }
+        private static readonly PropertyInfo KeyProperty = typeof(T).GetProperties().First(p => p.IsDefined(typeof(KeyAttribute), false));
 
         private static Expression<Func<T, bool>> KeyEquals(object keyValue)
         {
