@@ -34,7 +34,8 @@ namespace RaldaDex
         public static string RescheduleIPAddresss = ConfigUtil.GetConfiguration["RescheduleURL"];
         public static void GetInterfaceInfo(string InterfaceName, string TaskID, string DeviceID, int Code, string Message)
         {
-            var InterfaceInfoRepository = new InterfaceInfoRepository(new VOLContext());
+            using var context = new VOLContext();
+            var InterfaceInfoRepository = new InterfaceInfoRepository(context);
             try
             {
                 var task = InterfaceInfoRepository.FindFirst(s => s.InterfaceName == InterfaceName);
@@ -339,7 +340,8 @@ namespace RaldaDex
         /// </summary>
         public static MESback OutStockMaterMove(string Devid, string MaterialType, int OutType,int sum)
         {
-            var dt_AgvTaskflowRepository = new dt_agvtaskRepository(new VOLContext());
+            using var context = new VOLContext();
+            var dt_AgvTaskflowRepository = new dt_agvtaskRepository(context);
             try
             {
                 WriteLog.Info("出库物料确认搬走").Write(string.Format("OutStockMaterMove接口调用开始缓存架编号：{0}\t物料类型：{1}\t出库类型:{2}\t{3}", Devid, MaterialType, OutType,DateTime.Now.ToString()), "出库物料确认搬走");
@@ -375,7 +377,7 @@ namespace RaldaDex
         {
             try
             {
-                WriteLog.Info("烘箱物料绑定").Write(string.Format("BakingFeedingBinding接口调用开始,烘箱编码：{0}\t条码1：{1}\t物料类型1：{2}\t条码2{3}\t物料类型2：{4}\t{5}", Devid, Materials[0].BarCode, Materials[0].MaterialType, Materials[1].BarCode, Materials[1].MaterialType, DateTime.Now.ToString()), "烘箱物料绑定");
+                WriteLog.Info("烘箱物料绑定").Write(string.Format("BakingFeedingBinding接口调用开始,烘箱编码：{0}\t条码1：{1}\t物料类型1：{2}\t条码2{3}\t物料类型2：{4}\t{5}", Devid, Materials.ElementAtOrDefault(0)?.BarCode, Materials.ElementAtOrDefault(0)?.MaterialType, Materials.ElementAtOrDefault(1)?.BarCode, Materials.ElementAtOrDefault(1)?.MaterialType, DateTime.Now.ToString()), "烘箱物料绑定");
                 BakingFeedingClass request = new BakingFeedingClass();
                 request.Materials = new List<BakingClass>();
                 request.Devid = Devid;

@@ -18,6 +18,7 @@ namespace RaldaDex.Services
     {
         private readonly IHttpContextAccessor _httpContextAccessor;
         private readonly Ibill_pda_groupdiskRepository _repository;//访问数据库
+        private static readonly object GroupStockLock = new object();//同一时间只绑定一个货架
 
         public bill_pda_groupdiskService(Ibill_pda_groupdiskRepository repository)
         : base(repository)
@@ -48,6 +49,7 @@ namespace RaldaDex.Services
         public MESback GroupStock(PDAGroupRequest saveModel)
         {
             var mesback = new MESback();
+            lock (GroupStockLock)
             try
             {
                 //验证
@@ -60,6 +62,10 @@ namespace RaldaDex.Services
 
                 //验证货位状态
                 var location = base_ware_locationRepository.Instance.FindFirst(f=>f.upper_code== saveModel.CacheNumber);
+                if(location==null)
+                {
+                    throw new Exception($"当前货架{saveModel.CacheNumber}不存在");
+                }
                 if(location.location_state!= LocationStateEnum.Free.ToString())
                 {
                     throw new Exception($"当前货架{saveModel.CacheNumber}存储状态不为空，请稍后");

@@ -52,6 +52,7 @@ namespace RaldaDex.Services
                      {
                          Guid id = Guid.Parse(item.ToString());
                          var model = repository.FindFirst(x => x.agv_id == id);
+                         if (model == null) continue;
                          try
                          {
                              if (model.agv_fromaddress.Contains("HCJ") && model.agv_toaddress.Contains("JJK"))

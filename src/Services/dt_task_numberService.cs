@@ -46,6 +46,7 @@ namespace RaldaDex.Services
             }
             catch (Exception)
             {
+                throw;
             }
             return task;
         }

@@ -111,6 +111,7 @@ namespace RaldaDex.Tests
             JObject sent = Sent(MESAPIInvoke.BakingFeedingBinding("OVEN1", materials));
 
             Assert.Equal(new[] { "BC1/M1", "BC2/M2", "BC3/M3" }, sent["Materials"].Select(m => m["BarCode"] + "/" + m["MaterialType"]));
+            Assert.Equal(new[] { "BC1/M1" }, Sent(MESAPIInvoke.BakingFeedingBinding("OVEN1", materials.Take(1).ToList()))["Materials"].Select(m => m["BarCode"] + "/" + m["MaterialType"]));
         }
 
         [Fact]
