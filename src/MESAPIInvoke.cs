@@ -21,30 +21,30 @@ namespace RaldaDex
 {
     public class MESAPIInvoke
     {
-        public static string upperMaterIPAddresss = ConfigUtil.GetConfiguration["upperMaterURL"];
-        public static string lowerMaterIPAddresss = ConfigUtil.GetConfiguration["lowerMaterURL"];
-        public static string BindMaterIPAddresss = ConfigUtil.GetConfiguration["BindMaterURL"];
-        public static string StockChangeIPAddresss = ConfigUtil.GetConfiguration["StockChangeURL"];
-        public static string AgvStatusIPAddresss = ConfigUtil.GetConfiguration["AgvStatusURL"];
-        public static string StockMaterBindsIPAddresss = ConfigUtil.GetConfiguration["StockMaterBindsURL"];
-        public static string NeedStoskIPAddresss = ConfigUtil.GetConfiguration["NeedStoskURL"];
-        public static string StockMaterMoveIPAddresss = ConfigUtil.GetConfiguration["StockMaterMoveURL"];
-        public static string BakingFeedingBindingIPAddresss = ConfigUtil.GetConfiguration["BakingFeedingBindingURL"];
-        public static string PreTaskIPAddresss = ConfigUtil.GetConfiguration["PreTaskURL"];
-        public static string RescheduleIPAddresss = ConfigUtil.GetConfiguration["RescheduleURL"];
-        public static void GetInterfaceInfo(string InterfaceName, string TaskID, string DeviceID, int Code, string Message)
+        public static string upperMaterURL = ConfigUtil.GetConfiguration["upperMaterURL"];
+        public static string lowerMaterURL = ConfigUtil.GetConfiguration["lowerMaterURL"];
+        public static string BindMaterURL = ConfigUtil.GetConfiguration["BindMaterURL"];
+        public static string StockChangeURL = ConfigUtil.GetConfiguration["StockChangeURL"];
+        public static string AgvStatusURL = ConfigUtil.GetConfiguration["AgvStatusURL"];
+        public static string StockMaterBindsURL = ConfigUtil.GetConfiguration["StockMaterBindsURL"];
+        public static string NeedStoskURL = ConfigUtil.GetConfiguration["NeedStoskURL"];
+        public static string StockMaterMoveURL = ConfigUtil.GetConfiguration["StockMaterMoveURL"];
+        public static string BakingFeedingBindingURL = ConfigUtil.GetConfiguration["BakingFeedingBindingURL"];
+        public static string PreTaskURL = ConfigUtil.GetConfiguration["PreTaskURL"];
+        public static string RescheduleURL = ConfigUtil.GetConfiguration["RescheduleURL"];
+        public static void UpdateInterfaceInfo(string InterfaceName, string TaskID, string DeviceID, int Code, string Message)
         {
             using var context = new VOLContext();
             var InterfaceInfoRepository = new InterfaceInfoRepository(context);
             try
             {
-                var task = InterfaceInfoRepository.FindFirst(s => s.InterfaceName == InterfaceName);
-                task.TaskID = TaskID;
-                task.DeviceID = DeviceID;
-                task.Code = Code;
-                task.Message = Message;
-                task.updatetime = DateTime.Now;
-                InterfaceInfoRepository.Update(task, true);
+                var info = InterfaceInfoRepository.FindFirst(s => s.InterfaceName == InterfaceName);
+                info.TaskID = TaskID;
+                info.DeviceID = DeviceID;
+                info.Code = Code;
+                info.Message = Message;
+                info.updatetime = DateTime.Now;
+                InterfaceInfoRepository.Update(info, true);
             }
             catch (Exception)
             {
@@ -64,15 +64,15 @@ namespace RaldaDex
                 request.Devid = Devid;
                 request.BatchNo = BatchNo;
                 var postData = JsonConvert.SerializeObject(request);
-                var strResponse = HttpHelper.PostByPara(upperMaterIPAddresss, postData);
+                var strResponse = HttpHelper.PostByPara(upperMaterURL, postData);
                 if (strResponse == null)
                 {
                     throw new Exception();
                 }
 
-                var back =　WebApiHelper.ParseFromJson<MESback>(strResponse.ToString());
-                GetInterfaceInfo("EquipFeeding", "", Devid, back.Code, back.Message);
-                WriteLog.Info("设备请求上料").Write(string.Format("EquipFeeding接口调用结束{0}{1}", strResponse ?? null, DateTime.Now.ToString()), "设备请求上料");
+                var back = WebApiHelper.ParseFromJson<MESback>(strResponse);
+                UpdateInterfaceInfo("EquipFeeding", "", Devid, back.Code, back.Message);
+                WriteLog.Info("设备请求上料").Write(string.Format("EquipFeeding接口调用结束{0}{1}", strResponse, DateTime.Now.ToString()), "设备请求上料");
                 return back;
             }
             catch (Exception ex)
@@ -94,15 +94,15 @@ namespace RaldaDex
                 request.Devid = Devid;
                 request.BatchNo = BatchNo;
                 var postData = JsonConvert.SerializeObject(request);
-                var strResponse = HttpHelper.PostByPara(lowerMaterIPAddresss, postData);
+                var strResponse = HttpHelper.PostByPara(lowerMaterURL, postData);
                 if (strResponse == null)
                 {
                     throw new Exception();
                 }
 
-                var back = WebApiHelper.ParseFromJson<MESback>(strResponse.ToString());
-                GetInterfaceInfo("EquipUnloading", "", Devid, back.Code, back.Message);
-                WriteLog.Info("设备请求下料").Write(string.Format("EquipUnloading接口调用结束{0}{1}", strResponse ?? null, DateTime.Now.ToString()), "设备请求下料");
+                var back = WebApiHelper.ParseFromJson<MESback>(strResponse);
+                UpdateInterfaceInfo("EquipUnloading", "", Devid, back.Code, back.Message);
+                WriteLog.Info("设备请求下料").Write(string.Format("EquipUnloading接口调用结束{0}{1}", strResponse, DateTime.Now.ToString()), "设备请求下料");
                 return back;
             }
             catch (Exception ex)
@@ -127,13 +127,13 @@ namespace RaldaDex
                 request.BarCode = BarCode;
                 request.MaterialStatus = MaterialStatus;
                 var postData = JsonConvert.SerializeObject(request);
-                var strResponse = HttpHelper.PostByPara(BindMaterIPAddresss, postData);
+                var strResponse = HttpHelper.PostByPara(BindMaterURL, postData);
                 if (strResponse == null)
                 {
                     throw new Exception();
                 }
 
-                var back = WebApiHelper.ParseFromJson<MESback>(strResponse.ToString());
+                var back = WebApiHelper.ParseFromJson<MESback>(strResponse);
                 WriteLog.Info("BindMaterialDevid").Write(string.Format("BindMaterialDevid接口调用结束,DevidGet:{0}DevidPut:{1}MaterialType:{2}BarCode:{3}MaterialStatus:{4}{5}", DevidGet, DevidPut, MaterialType, BarCode, MaterialStatus, DateTime.Now.ToString()), "BindMaterialDevid");
                 return back;
             }
@@ -161,13 +161,13 @@ namespace RaldaDex
                 request.MaterialStatus = MaterialStatus;
 
                 var postData = JsonConvert.SerializeObject(request);
-                var strResponse = HttpHelper.PostByPara(StockChangeIPAddresss, postData);
+                var strResponse = HttpHelper.PostByPara(StockChangeURL, postData);
                 if (strResponse == null)
                 {
                     throw new Exception();
                 }
 
-                var back = WebApiHelper.ParseFromJson<MESback>(strResponse.ToString());
+                var back = WebApiHelper.ParseFromJson<MESback>(strResponse);
                 WriteLog.Info("AgvStockChange").Write("AgvStockChange接口调用结束", "AgvStockChange");
                 return back;
             }
@@ -194,7 +194,7 @@ namespace RaldaDex
                 request.AbnormalState = AbnormalState;
                 JArray ja = new JArray();
                 ja.Add(WebApiHelper.GetJson(request));
-                JObject result = WebApiHelper.SendInfoToWebAPI(AgvStatusIPAddresss, "", "Post", ja);
+                JObject result = WebApiHelper.SendInfoToWebAPI(AgvStatusURL, "", "Post", ja);
                 if (result == null)
                 {
                     throw new Exception();
@@ -222,13 +222,13 @@ namespace RaldaDex
                 request.InType = InType;
                 var postData = JsonConvert.SerializeObject(request);
 
-                var strResponse = HttpHelper.PostByPara(PreTaskIPAddresss, postData);
+                var strResponse = HttpHelper.PostByPara(PreTaskURL, postData);
                 if (strResponse == null)
                 {
                     throw new Exception();
                 }
-                var back = WebApiHelper.ParseFromJson<MESback>(strResponse.ToString());
-                WriteLog.Info("入库预定").Write(string.Format("PreTask接口调用结束,返回结果：{0}{1}", strResponse ?? null, DateTime.Now.ToString()), "入库预定");
+                var back = WebApiHelper.ParseFromJson<MESback>(strResponse);
+                WriteLog.Info("入库预定").Write(string.Format("PreTask接口调用结束,返回结果：{0}{1}", strResponse, DateTime.Now.ToString()), "入库预定");
                 if (back.Code > 0) return null;
                 return back;
             }
@@ -250,13 +250,13 @@ namespace RaldaDex
                 request.InType = InType;
                 var postData = JsonConvert.SerializeObject(request);
 
-                var strResponse = HttpHelper.PostByPara(RescheduleIPAddresss, postData);
+                var strResponse = HttpHelper.PostByPara(RescheduleURL, postData);
                 if (strResponse == null)
                 {
                     throw new Exception();
                 }
-                var back = WebApiHelper.ParseFromJson<MESback>(strResponse.ToString());
-                WriteLog.Info("解绑预定入库任务").Write(string.Format("Reschedule接口调用结束,返回结果：{0}{1}", strResponse ?? null, DateTime.Now.ToString()), "解绑预定入库任务");
+                var back = WebApiHelper.ParseFromJson<MESback>(strResponse);
+                WriteLog.Info("解绑预定入库任务").Write(string.Format("Reschedule接口调用结束,返回结果：{0}{1}", strResponse, DateTime.Now.ToString()), "解绑预定入库任务");
                 if (back.Code > 0) return null;
                 return back;
             }
@@ -282,14 +282,14 @@ namespace RaldaDex
                 request.InType = InType;
 
                 var postData = JsonConvert.SerializeObject(request);
-                var strResponse = HttpHelper.PostByPara(StockMaterBindsIPAddresss, postData);
+                var strResponse = HttpHelper.PostByPara(StockMaterBindsURL, postData);
                 if (strResponse == null)
                 {
                     throw new Exception();
                 }
-                var back = WebApiHelper.ParseFromJson<MESback>(strResponse.ToString());
-                GetInterfaceInfo("InStockMaterBind", "", Devid, back.Code, back.Message);
-                WriteLog.Info("入库物料绑定").Write(string.Format("InStockMaterBind接口调用结束,返回结果：{0}{1}", strResponse ?? null, DateTime.Now.ToString()), "入库物料绑定");
+                var back = WebApiHelper.ParseFromJson<MESback>(strResponse);
+                UpdateInterfaceInfo("InStockMaterBind", "", Devid, back.Code, back.Message);
+                WriteLog.Info("入库物料绑定").Write(string.Format("InStockMaterBind接口调用结束,返回结果：{0}{1}", strResponse, DateTime.Now.ToString()), "入库物料绑定");
                 return back;
             }
             catch (Exception ex)
@@ -302,28 +302,28 @@ namespace RaldaDex
         /// <summary>
         /// 立库出库要料
         /// </summary>
-        public static MESback OutNeedStosk(string TaskID, List<string> Devid, int OutType, string MaterialType, string ProcessName, string DevicelD)
+        public static MESback OutNeedStosk(string TaskID, List<string> Devid, int OutType, string MaterialType, string ProcessName, string DeviceID)
         {
             try
             {
                 NeedStoskrequest request = new NeedStoskrequest();
-                WriteLog.Info("出库要料").Write(string.Format("OutNeedStosk接口调用开始,:任务号{0},设备编号{1}出库类型{2}物料类型{3}{4}", TaskID, DevicelD, OutType, MaterialType, DateTime.Now.ToString()), "出库要料");
+                WriteLog.Info("出库要料").Write(string.Format("OutNeedStosk接口调用开始,:任务号{0},设备编号{1}出库类型{2}物料类型{3}{4}", TaskID, DeviceID, OutType, MaterialType, DateTime.Now.ToString()), "出库要料");
                 request.Devid = Devid;
                 request.MaterialType = MaterialType;
                 request.OutType = OutType;
                 request.TaskID = TaskID;
-                request.DeviceID = DevicelD;
+                request.DeviceID = DeviceID;
                 request.ProcessName = ProcessName;
                 var postData = JsonConvert.SerializeObject(request);
 
-                var strResponse = HttpHelper.PostByPara(NeedStoskIPAddresss, postData);
+                var strResponse = HttpHelper.PostByPara(NeedStoskURL, postData);
                 if (strResponse == null)
                 {
                     return null;
                 }
-                var back = WebApiHelper.ParseFromJson<MESback>(strResponse.ToString());
-                GetInterfaceInfo("OutNeedStosk", TaskID, DevicelD, back.Code, back.Message);
-                WriteLog.Info("出库要料").Write(string.Format("OutNeedStosk接口调用结束,{0}{1}{2}", postData, strResponse ?? null, DateTime.Now.ToString()), "出库要料");
+                var back = WebApiHelper.ParseFromJson<MESback>(strResponse);
+                UpdateInterfaceInfo("OutNeedStosk", TaskID, DeviceID, back.Code, back.Message);
+                WriteLog.Info("出库要料").Write(string.Format("OutNeedStosk接口调用结束,{0}{1}{2}", postData, strResponse, DateTime.Now.ToString()), "出库要料");
                 if (back.Code > 0) return null;
                 Thread.Sleep(3000);
                 return back;
@@ -340,8 +340,6 @@ namespace RaldaDex
         /// </summary>
         public static MESback OutStockMaterMove(string Devid, string MaterialType, int OutType,int sum)
         {
-            using var context = new VOLContext();
-            var dt_AgvTaskflowRepository = new dt_agvtaskRepository(context);
             try
             {
                 WriteLog.Info("出库物料确认搬走").Write(string.Format("OutStockMaterMove接口调用开始缓存架编号：{0}\t物料类型：{1}\t出库类型:{2}\t{3}", Devid, MaterialType, OutType,DateTime.Now.ToString()), "出库物料确认搬走");
@@ -354,14 +352,14 @@ namespace RaldaDex
                     request.sum = sum;
                 }
                 var postData = JsonConvert.SerializeObject(request);
-                var strResponse = HttpHelper.PostByPara(StockMaterMoveIPAddresss, postData);
+                var strResponse = HttpHelper.PostByPara(StockMaterMoveURL, postData);
                 if (strResponse == null)
                 {
                     throw new Exception();
                 }
-                var back = WebApiHelper.ParseFromJson<MESback>(strResponse.ToString());
-                GetInterfaceInfo("OutStockMaterMove", "", Devid, back.Code, back.Message);
-                WriteLog.Info("出库物料确认搬走").Write(string.Format("OutStockMaterMove接口调用结束{0}{1}{2}", postData, strResponse ?? null, DateTime.Now.ToString()), "出库物料确认搬走");
+                var back = WebApiHelper.ParseFromJson<MESback>(strResponse);
+                UpdateInterfaceInfo("OutStockMaterMove", "", Devid, back.Code, back.Message);
+                WriteLog.Info("出库物料确认搬走").Write(string.Format("OutStockMaterMove接口调用结束{0}{1}{2}", postData, strResponse, DateTime.Now.ToString()), "出库物料确认搬走");
                 return back;
             }
             catch (Exception ex)
@@ -382,25 +380,25 @@ namespace RaldaDex
                 request.Materials = new List<BakingClass>();
                 request.Devid = Devid;
                 
-                for (int i = 0; i < Materials.Count(); i++)
+                for (int i = 0; i < Materials.Count; i++)
                 {
-                    BakingClass back = new BakingClass();
-                    back.MaterialType = Materials[i].MaterialType;
-                    back.BarCode = Materials[i].BarCode;
-                    request.Materials.Add(back);
-                    WriteLog.Info("烘箱物料绑定").Write("BakingFeedingBinding接口调用" + request.Materials[i].BarCode + "\t" + request.Materials[i].MaterialType + "\t" + back.BarCode + "\t" + back.MaterialType + DateTime.Now.ToString(), "烘箱物料绑定");
+                    BakingClass material = new BakingClass();
+                    material.MaterialType = Materials[i].MaterialType;
+                    material.BarCode = Materials[i].BarCode;
+                    request.Materials.Add(material);
+                    WriteLog.Info("烘箱物料绑定").Write("BakingFeedingBinding接口调用" + request.Materials[i].BarCode + "\t" + request.Materials[i].MaterialType + "\t" + material.BarCode + "\t" + material.MaterialType + DateTime.Now.ToString(), "烘箱物料绑定");
                 }
                 var postData = JsonConvert.SerializeObject(request);
 
-                var strResponse = HttpHelper.PostByPara(BakingFeedingBindingIPAddresss, postData);
+                var strResponse = HttpHelper.PostByPara(BakingFeedingBindingURL, postData);
                 if (strResponse == null)
                 {
                     throw new Exception();
                 }
-                var back2 = WebApiHelper.ParseFromJson<MESback>(strResponse.ToString());
-                GetInterfaceInfo("BakingFeedingBinding", "", Devid, back2.Code, back2.Message);
-                WriteLog.Info("烘箱物料绑定").Write(string.Format("BakingFeedingBinding接口调用结束{0}{1}{2}", postData, strResponse ?? null, DateTime.Now.ToString()), "烘箱物料绑定");
-                return back2;
+                var back = WebApiHelper.ParseFromJson<MESback>(strResponse);
+                UpdateInterfaceInfo("BakingFeedingBinding", "", Devid, back.Code, back.Message);
+                WriteLog.Info("烘箱物料绑定").Write(string.Format("BakingFeedingBinding接口调用结束{0}{1}{2}", postData, strResponse, DateTime.Now.ToString()), "烘箱物料绑定");
+                return back;
             }
             catch (Exception ex)
             {

@@ -70,8 +70,8 @@ namespace RaldaDex.Tests
         public void PreTask_Reschedule_and_OutNeedStosk_give_null_when_the_MES_answers_a_code_above_0()
         {
             using var mes = new FakeMes("{\"Code\":1,\"Message\":\"busy\"}");
-            var urls = (MESAPIInvoke.PreTaskIPAddresss, MESAPIInvoke.RescheduleIPAddresss, MESAPIInvoke.NeedStoskIPAddresss);
-            MESAPIInvoke.PreTaskIPAddresss = MESAPIInvoke.RescheduleIPAddresss = MESAPIInvoke.NeedStoskIPAddresss = mes.Url;
+            var urls = (MESAPIInvoke.PreTaskURL, MESAPIInvoke.RescheduleURL, MESAPIInvoke.NeedStoskURL);
+            MESAPIInvoke.PreTaskURL = MESAPIInvoke.RescheduleURL = MESAPIInvoke.NeedStoskURL = mes.Url;
             try
             {
                 Assert.Null(MESAPIInvoke.PreTask(1));
@@ -81,7 +81,7 @@ namespace RaldaDex.Tests
             }
             finally
             {
-                (MESAPIInvoke.PreTaskIPAddresss, MESAPIInvoke.RescheduleIPAddresss, MESAPIInvoke.NeedStoskIPAddresss) = urls;
+                (MESAPIInvoke.PreTaskURL, MESAPIInvoke.RescheduleURL, MESAPIInvoke.NeedStoskURL) = urls;
             }
         }
 
@@ -89,8 +89,8 @@ namespace RaldaDex.Tests
         public void An_MES_that_cannot_be_reached_makes_the_calls_throw_and_OutNeedStosk_give_null()
         {
             string closed = $"http://127.0.0.1:{FakeMes.FreePort()}/";
-            var urls = (MESAPIInvoke.lowerMaterIPAddresss, MESAPIInvoke.AgvStatusIPAddresss, MESAPIInvoke.NeedStoskIPAddresss);
-            MESAPIInvoke.lowerMaterIPAddresss = MESAPIInvoke.AgvStatusIPAddresss = MESAPIInvoke.NeedStoskIPAddresss = closed;
+            var urls = (MESAPIInvoke.lowerMaterURL, MESAPIInvoke.AgvStatusURL, MESAPIInvoke.NeedStoskURL);
+            MESAPIInvoke.lowerMaterURL = MESAPIInvoke.AgvStatusURL = MESAPIInvoke.NeedStoskURL = closed;
             try
             {
                 Assert.Throws<Exception>(() => MESAPIInvoke.EquipUnloading("D3", "WO3"));
@@ -99,7 +99,7 @@ namespace RaldaDex.Tests
             }
             finally
             {
-                (MESAPIInvoke.lowerMaterIPAddresss, MESAPIInvoke.AgvStatusIPAddresss, MESAPIInvoke.NeedStoskIPAddresss) = urls;
+                (MESAPIInvoke.lowerMaterURL, MESAPIInvoke.AgvStatusURL, MESAPIInvoke.NeedStoskURL) = urls;
             }
         }
 

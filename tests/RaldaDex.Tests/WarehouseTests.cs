@@ -76,15 +76,15 @@ namespace RaldaDex.Tests
         private async Task<(JToken Result, List<string> MesBodies)> DelTasks(dt_agvtask[] tasks, int mesCode)
         {
             using var mes = new FakeMes($"{{\"Code\":{mesCode},\"Message\":\"mes\"}}");
-            string url = MESAPIInvoke.RescheduleIPAddresss;
-            MESAPIInvoke.RescheduleIPAddresss = mes.Url;
+            string url = MESAPIInvoke.RescheduleURL;
+            MESAPIInvoke.RescheduleURL = mes.Url;
             try
             {
                 return (await _app.Post("/api/dt_agvtask/Del", tasks.Select(t => t.agv_id)), mes.Bodies);
             }
             finally
             {
-                MESAPIInvoke.RescheduleIPAddresss = url;
+                MESAPIInvoke.RescheduleURL = url;
             }
         }
 
