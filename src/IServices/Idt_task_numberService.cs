@@ -9,6 +9,6 @@ namespace RaldaDex.IServices
         /// <summary>
         /// 取任务号:selectnum为1时一个,否则四个以;连接
         /// </summary>
-        string GetTaskNumber(Idt_task_numberRepository a, int selectnum = 1);
+        string GetTaskNumber(Idt_task_numberRepository taskNumberRepository, int selectnum = 1);
     }
 }

@@ -18,11 +18,10 @@ namespace RaldaDex.Services
         public override PageGridData<Sys_DictionaryList> GetPageData(PageDataOptions pageData)
         {
             OrderByExpression = x => new Dictionary<object, QueryOrderBy>() { { x.OrderNo, QueryOrderBy.Desc }, { x.DicList_ID, QueryOrderBy.Asc } };
-            var resule = base.GetPageData(pageData);
-            return resule;
+            return base.GetPageData(pageData);
         }
 
-        public static new ISys_DictionaryListService Instance
+        public static ISys_DictionaryListService Instance
         {
             get { return AutofacContainerModule.GetService<ISys_DictionaryListService>(); }
         }

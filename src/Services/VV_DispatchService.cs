@@ -34,7 +34,7 @@ namespace RaldaDex.Services
             Init(repository);
         }
 
-        public static new IVV_DispatchService Instance
+        public static IVV_DispatchService Instance
         {
             get { return AutofacContainerModule.GetService<IVV_DispatchService>(); }
         }

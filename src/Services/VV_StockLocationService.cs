@@ -31,7 +31,7 @@ namespace RaldaDex.Services
                         return WebResponseContent.Instance.Error(string.Format("未找到该数据,stock_id:{0}",request.stock_id));
                     }
                     var location = base_ware_locationRepository.Instance.FindFirst(f => f.id == stock.location_id);
-                    var task = new dt_agvtask();
+                    dt_agvtask task;
                     if(location ==null)
                     {
                         task = dt_agvtaskRepository.Instance.FindFirst(f => f.agv_materbarcode == stock.BarCode);
@@ -50,7 +50,7 @@ namespace RaldaDex.Services
                     }
                     catch (Exception ex)
                     {
-                        throw new Exception(ex.Message ?? "");
+                        throw new Exception(ex.Message);
                     }
                     content.Code = "0";
                     return WebResponseContent.Instance.OK("删除成功");
@@ -64,7 +64,7 @@ namespace RaldaDex.Services
             return content;
         }
 
-        public static new IVV_StockLocationService Instance
+        public static IVV_StockLocationService Instance
         {
             get { return AutofacContainerModule.GetService<IVV_StockLocationService>(); } 
         }

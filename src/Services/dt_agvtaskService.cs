@@ -77,7 +77,7 @@ namespace RaldaDex.Services
                          }
                          catch (Exception ex)
                          {
-                             throw new Exception(ex.Message ?? "");
+                             throw new Exception(ex.Message);
                          }
                      }
                      return WebResponseContent.Instance.OK("AGV任务删除成功");

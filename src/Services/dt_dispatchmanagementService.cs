@@ -23,7 +23,7 @@ namespace RaldaDex.Services
             Init(repository);
         }
 
-        public static new Idt_dispatchmanagementService Instance
+        public static Idt_dispatchmanagementService Instance
         {
             get { return AutofacContainerModule.GetService<Idt_dispatchmanagementService>(); }
         }

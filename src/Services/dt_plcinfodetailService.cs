@@ -17,7 +17,7 @@ namespace RaldaDex.Services
             Init(repository);
         }
 
-        public static new Idt_plcinfodetailService Instance
+        public static Idt_plcinfodetailService Instance
         {
             get { return AutofacContainerModule.GetService<Idt_plcinfodetailService>(); }
         }

@@ -17,7 +17,7 @@ namespace RaldaDex.Services
             Init(repository);
         }
 
-        public static new Idt_plcinfoheadService Instance
+        public static Idt_plcinfoheadService Instance
         {
             get { return AutofacContainerModule.GetService<Idt_plcinfoheadService>(); }
         }

@@ -18,14 +18,13 @@ namespace RaldaDex.Services
         {
             get { return AutofacContainerModule.GetService<Idt_task_numberService>(); }
         }
-        static int InSideIsStored;
         /// <summary>
         /// 获取任务号
         /// </summary>
-        /// <param name="a"></param>
+        /// <param name="taskNumberRepository"></param>
         /// <param name="selectnum"></param>
         /// <returns></returns>
-        public string GetTaskNumber(Idt_task_numberRepository a, int selectnum = 1)
+        public string GetTaskNumber(Idt_task_numberRepository taskNumberRepository, int selectnum = 1)
         {
             string task = "";
             try
@@ -33,14 +32,14 @@ namespace RaldaDex.Services
                 if (selectnum == 1)
                 {
                     var sql = "select next value for dbo.GetTaskNo";
-                    task = a.DapperContext.ExecuteScalar(sql).ToString();
+                    task = taskNumberRepository.DapperContext.ExecuteScalar(sql).ToString();
                     }
                     else
                     {
                         var sql = "select next value for dbo.GetTaskNo";
                         for (int i = 0; i < 4; i++)
                         {
-                            task = a.DapperContext.ExecuteScalar(sql).ToString() + ";" + task;
+                            task = taskNumberRepository.DapperContext.ExecuteScalar(sql).ToString() + ";" + task;
                         }
                     }
             }

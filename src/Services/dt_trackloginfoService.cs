@@ -36,11 +36,11 @@ namespace RaldaDex.Services
             try
             {
                 if (saveModel == null || content == null) return responseContent;
-                object addDate = saveModel.MainData != null ? saveModel.MainData : saveModel.DelKeys != null ? saveModel.DelKeys : (object)saveModel.DetailData;
-                dt_trackloginfo b = new dt_trackloginfo
+                object addData = saveModel.MainData != null ? saveModel.MainData : saveModel.DelKeys != null ? saveModel.DelKeys : (object)saveModel.DetailData;
+                dt_trackloginfo trackLog = new dt_trackloginfo
                 {
                     tracklog_name = logName,
-                    tracklog_content = JsonConvert.SerializeObject(addDate),
+                    tracklog_content = JsonConvert.SerializeObject(addData),
                     tracklog_createtime = System.DateTime.Now,
                     tracklog_type = content.Status ? "成功" : "失败",
                     tracklog_code = content.Status ? logCode : "4" + logCode,
@@ -48,7 +48,7 @@ namespace RaldaDex.Services
                     tracklog_message = content.Status ? "" : content.Message,
                     tracklog_operator = "admin"
                 };
-                repository.Add(b, true);
+                repository.Add(trackLog, true);
             }
             catch (System.Exception ex)
             {
@@ -63,7 +63,7 @@ namespace RaldaDex.Services
             try
             {
                 if (entity == null || content == null) return responseContent;
-                dt_trackloginfo b = new dt_trackloginfo
+                dt_trackloginfo trackLog = new dt_trackloginfo
                 {
                     tracklog_name = logName,
                     tracklog_content = JsonConvert.SerializeObject(entity),
@@ -74,7 +74,7 @@ namespace RaldaDex.Services
                     tracklog_message = content.Status ? "" : content.Message,
                     tracklog_operator = "admin"
                 };
-                repository.Add(b, true);
+                repository.Add(trackLog, true);
             }
             catch (System.Exception ex)
             {
