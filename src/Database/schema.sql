@@ -1,6 +1,6 @@
 -- Schema of the back end for MariaDB: tables named and cased as the entity classes
 -- (DORDEBEX_Entity.DomainModels), the two views, the task number sequence dbo.GetTaskNo and the
--- InterfaceInfo rows that MESAPIInvoke.GetInterfaceInfo updates. Safe to load again.
+-- InterfaceInfo rows that MESAPIInvoke.UpdateInterfaceInfo updates. Safe to load again.
 
 CREATE TABLE IF NOT EXISTS base_routing_table (
   route_id CHAR(36) NOT NULL PRIMARY KEY,
